@@ -1,0 +1,8 @@
+namespace Privevex.Noah.Modules
+{
+    interface IEtonaHelpers
+    {
+        // Misc
+        void FindUnboundAction(uint UnboundActionID, out UnboundAction pUnboundAction);
+    }
+}
