@@ -10,6 +10,7 @@ using Privevex.Noah.ClientIF;
 using PRIVEVEX.Noah.CommonUtil;
 using NoahDataObjects;
 using System.Runtime.CompilerServices;
+using ModuleAPI.Chain;
 
 namespace Privevex.Noah.Modules
 {
@@ -23,12 +24,12 @@ namespace Privevex.Noah.Modules
         /// NoInlining keeps this guard as a separate frame in stack traces. The message comes from
         /// the shared text lookup, keyed by number.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)] private void ThrowIfDisposed() { if (BFIFMKJIGLNAHLLIFHGEBFFBHIAIGKHHDEIC) { throw new ObjectDisposedException(OLEBDAOHIOFJKFHFAOIKHCOOBLDAJGHOKPEM.DIFHNHCNBFGPFPFFJMFHEIAGNMJFEAKCKLGF.GLNHMJFBLNOHICAMEBKHBONINMAAMNECGLNC(27324)); } }
+        [MethodImpl(MethodImplOptions.NoInlining)] private void ThrowIfDisposed() { if (BFIFMKJIGLNAHLLIFHGEBFFBHIAIGKHHDEIC) { throw new ObjectDisposedException(StringResources.Decoder.GetString(27324)); } }
         /// <summary>
         /// The disposed check runs first, so a disposed instance always throws
         /// ObjectDisposedException, even if it was never initialized.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)] private void ThrowIfNotInitialized() { ThrowIfDisposed(); if (!GADKHMLKKPGHFHBFGMGKAGOGNNOHBDJMAGCC) { throw new InvalidOperationException(OLEBDAOHIOFJKFHFAOIKHCOOBLDAJGHOKPEM.DIFHNHCNBFGPFPFFJMFHEIAGNMJFEAKCKLGF.GLNHMJFBLNOHICAMEBKHBONINMAAMNECGLNC(27382)); } }
+        [MethodImpl(MethodImplOptions.NoInlining)] private void ThrowIfNotInitialized() { ThrowIfDisposed(); if (!GADKHMLKKPGHFHBFGMGKAGOGNNOHBDJMAGCC) { throw new InvalidOperationException(StringResources.Decoder.GetString(27382)); } }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void CallExternalRoutine() { LKMJCALAIHLDFAKKONKPOLKMCJLNPEMAFFIC.ENHFBPMCIEDGKKINDENIMFGMOAAEPHHNOPAJ.FCKCFAJDJEMKBNGNGMHEIMKLKAABJMJCGFPC(); }
 
         /// <summary>
@@ -170,9 +171,9 @@ namespace Privevex.Noah.Modules
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetCommandLineArgs() { return Environment.GetCommandLineArgs(); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object ParseCommandLine(object args) { return Util.ParseCmdLineModuleAPI((string[]) args); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetPrint(object launchInfo, bool value) { ((LaunchInfo) launchInfo).Print = value; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetClientObject() { return LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.OCAICIGOGOHMFCJCPPGEHCMIACJIEDCJJIBM.GOBFBGPEHAJMJPKAKNILOBCDGFMAMBOPDMFG(); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static bool QueryClientFlag(object client) { return ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.HBICMCILIKGABAKIKOGLKCEBOAIJIKBMEGKG) client).OPGKGJCHNKKAGIIKCCFGPAFHACAJCPHBAOLM(); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void CallClientWithHandler(object client, object kind, int value, object handler) { ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.HBICMCILIKGABAKIKOGLKCEBOAIJIKBMEGKG) client).HIMLIMOONEBLOEKKJELHJBKPIEINLCIKDABI((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.HBICMCILIKGABAKIKOGLKCEBOAIJIKBMEGKG.LFEHCKLOBEKCFPDJOOILJLAIGFNBGEEJCMFK) kind, value, (ICallbackHandler) handler); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetClientObject() { return Global.Root; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static bool QueryClientFlag(object client) { return ((Root) client).Initialized; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void CallClientWithHandler(object client, object kind, int value, object handler) { ((Root) client).Initialize((Root.RootEventHandler) kind, value, (ICallbackHandler) handler); }
         /// <summary>
         /// Only index 0 is valid in the format; "{1}" throws FormatException.
         /// </summary>
@@ -181,18 +182,18 @@ namespace Privevex.Noah.Modules
         /// As with LogInfoFormatArgs, args must be an object[] or null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void LogErrorFormat(object log, object format, object args) { ((ILog) log).ErrorFormat((string) format, (object[]) args); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryClientA(object client) { return ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.HBICMCILIKGABAKIKOGLKCEBOAIJIKBMEGKG) client).GMLNMHNHLLFPGHPADIPFEPKFNKIHCLNIPCAJ(); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryClientB(object client) { return ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.HBICMCILIKGABAKIKOGLKCEBOAIJIKBMEGKG) client).HKCOGCJILAGMDKBEJEIIFHOPBIMNJJGJMHDO(); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetInstanceId(object client) { return ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.HBICMCILIKGABAKIKOGLKCEBOAIJIKBMEGKG) client).InstanceId; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void InvokeHandlerA(object handler) { ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.LAJOFEPEHMMEGEDKKDDNGGJHBLMEMGMAEDCK) handler).CHIEMNHIDDCBHJGIIPBCNJJJMEIMHKDPACBH(); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void ForwardTimerElapsed(object client, object sender, object args) { ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.HBICMCILIKGABAKIKOGLKCEBOAIJIKBMEGKG) client).CKMGHLAAJBIFPANCOMIOKAGOHLBGGCDBAGHA(sender, (System.Timers.ElapsedEventArgs) args); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryClientA(object client) { return ((Root) client).SyncRoot; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryClientB(object client) { return ((Root) client).SyncConnection; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetInstanceId(object client) { return ((Root) client).InstanceId; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void InvokeHandlerA(object handler) { ((UnboundActionChain) handler).LoadUnboundActions(); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void ForwardTimerElapsed(object client, object sender, object args) { ((Root) client).DisconnectEventHandler(sender, (System.Timers.ElapsedEventArgs) args); }
         /// <summary>
         /// Monitor.Exit throws SynchronizationLockException unless the calling thread holds the
         /// lock on lockObject. Each call must match an earlier Monitor.Enter on the same object and
         /// thread. A null lockObject throws ArgumentNullException.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void MonitorExit(object lockObject) { System.Threading.Monitor.Exit(lockObject); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryClientC(object client) { return ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.HBICMCILIKGABAKIKOGLKCEBOAIJIKBMEGKG) client).LLHMBIKKLHFNEFICBHKEPCDPELEDODAKDJMH(); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryClientC(object client) { return ((Root) client).NoahClientInstance; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetSessions(object patient) { return ((Patient) patient).Sessions; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetActions(object session) { return ((Session) session).Actions; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetActionId(object action) { return ((Action) action).Id; }
@@ -206,7 +207,7 @@ namespace Privevex.Noah.Modules
         /// and null throws NullReferenceException.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void DisposeObject(object disposable) { ((IDisposable) disposable).Dispose(); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetModuleId(object client) { return ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.HBICMCILIKGABAKIKOGLKCEBOAIJIKBMEGKG) client).ModuleId; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetModuleId(object client) { return ((Root) client).ModuleId; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetIMCClient(object launchInfo, object value) { ((LaunchInfo) launchInfo).IMCClient = value; }
         /// <summary>
         /// value must be an Action or null; any other type throws InvalidCastException before
@@ -219,12 +220,12 @@ namespace Privevex.Noah.Modules
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetUnboundAction(object launchInfo, object value) { ((LaunchInfo) launchInfo).UnboundAction = (UnboundAction) value; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void LogFatalFormat(object log, object format, object arg) { ((ILog) log).FatalFormat((string) format, arg); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryHandlerA(object handler) { return ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.LAJOFEPEHMMEGEDKKDDNGGJHBLMEMGMAEDCK) handler).GGGMKNPPLGHFJPOHOPDMGNEGLLKAEFOPJLIM(); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryHandlerA(object handler) { return ((UnboundActionChain) handler).Actions; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetUnboundActionId(object unboundAction) { return ((UnboundAction) unboundAction).Id; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static bool FileExists(object path) { return File.Exists((string) path); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object ReadRegistry(RegistryHive hive, object keyName, object valueName) { return DCCFPOPAKKMCGIACDDJEJELFILPHLNGGCCKO.MGLDHHGNFOFDMJPCPGBKCLJGGFLGGAEDLHCO.OGKKGAGBIOGOFMELKHNHABGKJGKOIHCDCHKC(hive, keyName, valueName); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetCoreObject() { return LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.OCAICIGOGOHMFCJCPPGEHCMIACJIEDCJJIBM.IECKEENMOGPOKMKPJFAIEHBEDLIIKJIEHKME(); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderA(object provider) { return ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.FFGAENABGNCBPGJLJCEHHNHGJOILAEBAAJCD) provider).JMHKJJFMAKBINNHAJNEDPIICOPKKLOOIHLGG(); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetCoreObject() { return Global.GlobalObjects; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderA(object provider) { return ((GlobalObjects) provider).ActionCategories; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetCurrentPatient(object clientCore, int instanceId) { return ((IClientCore) clientCore).CurrentPatient(instanceId); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetPatientId(object patient) { return ((Patient) patient).Id; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetPatientNumber(object patient) { return ((Patient) patient).Number; }
@@ -235,18 +236,18 @@ namespace Privevex.Noah.Modules
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetCurrentUser(object clientCore, int instanceId) { return ((IClientCore) clientCore).CurrentUser(instanceId); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetUserInitials(object user) { return ((User) user).Initials; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetUserDisplayName(object user) { return ((User) user).Name; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static bool GetEditOldActions(object client) { return ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.HBICMCILIKGABAKIKOGLKCEBOAIJIKBMEGKG) client).EditOldActions; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static bool GetEditOldActions(object client) { return ((Root) client).EditOldActions; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetLanguageId(object clientCore, int instanceId) { return ((IClientCore) clientCore).GetLanguageID(instanceId); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetRegionId(object clientCore, int instanceId) { return ((IClientCore) clientCore).GetRegionID(instanceId); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderB(object provider) { return ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.FFGAENABGNCBPGJLJCEHHNHGJOILAEBAAJCD) provider).LFFPAEMHMCOHGKHHJLBDIKPBMDFMMBCFKKJO(); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderB(object provider) { return ((GlobalObjects) provider).Manufacturers; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static short GetManufacturerCode(object manufacturer) { return ((Manufacturer) manufacturer).Code; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetModuleId(object client, int value) { ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.HBICMCILIKGABAKIKOGLKCEBOAIJIKBMEGKG) client).ModuleId = value; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetModuleId(object client, int value) { ((Root) client).ModuleId = value; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetModuleIdOfModule(object module) { return ((Module) module).ModuleId; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetModuleCategory(object module) { return ((Module) module).Category; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static short GetCategoryCode(object category) { return ((ModuleCategory) category).Code; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderC(object provider) { return ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.FFGAENABGNCBPGJLJCEHHNHGJOILAEBAAJCD) provider).APMDOCFEEIAMOHDOJPJPMIJADMMABEKJEJII(); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderD(object provider) { return ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.FFGAENABGNCBPGJLJCEHHNHGJOILAEBAAJCD) provider).OFPEPKJOIJNCLGEPOGKHBEEEMBOAKPEDBLHH(); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderE(object provider) { return ((LKMIFILGEENICHDGIJPILNJDPMCLDIMNNFPB.FFGAENABGNCBPGJLJCEHHNHGJOILAEBAAJCD) provider).AHAPDGGDDJAJPKMKMPEHLCHOCPLDONGCKHHF(); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderC(object provider) { return ((GlobalObjects) provider).ModuleCategories; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderD(object provider) { return ((GlobalObjects) provider).Modules; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderE(object provider) { return ((GlobalObjects) provider).NoahDataTypes; }
         /// <summary>
         /// identification must be a string or null; any other type fails the cast before the client
         /// core is called.

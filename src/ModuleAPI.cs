@@ -1,17 +1,171 @@
 #define MEMORYDEBUG
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using log4net;
+using Privevex.Noah.ClientIF;
+using PRIVEVEX.Noah.CommonUtil;
 
 namespace Privevex.Noah.Modules
 {
-    public sealed partial class ModuleAPI : MarshalByRefObject
+    public sealed partial class ModuleAPI : MarshalByRefObject, IEventPublisher
 #if MEMORYDEBUG
         , IDisposable
 #endif
     {
+        private static readonly ILog DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF = (ILog)GetLogger(GetDeclaringType(GetCurrentMethod()));
+        private readonly string FEAAODJKJONJAPHHFBGPLFHNBEFOMNNHADJJ = ExecutionContext.Noah.AppEnvironmentName;
+        private readonly string FLNNEAINEIPHLHNMFPBMOIGIHELCJIJKOBNB = ExecutionContext.Noah.LocalNamespaceName;
+
+        // initialized, and disposed
+        internal bool GADKHMLKKPGHFHBFGMGKAGOGNNOHBDJMAGCC;
+        internal bool BFIFMKJIGLNAHLLIFHGEBFFBHIAIGKHHDEIC;
+
+        // the owner of this API's work (its module id), and the launch info from the command line
+        private readonly object KEDODNIELKCNEMHEHNMAPBMONGPABDJHFANO;
+        internal readonly LaunchInfo DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD;
+
+        /// <summary>
+        /// True when the launch info names no entry module.
+        /// </summary>
+        private bool IsApiLauncher { get; }
+
+        /// <summary>
+        /// Starts the module API: connects Root to the host client (once per process; the newest
+        /// API gets the events), creates the global objects when there are none, and begins its work.
+        /// </summary>
+        public ModuleAPI(int moduleId, ICallbackHandler callback)
+        {
+            CallExternalRoutine();
+            InvokeHelper();
+            DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD = (LaunchInfo)ParseCommandLine(GetCommandLineArgs());
+            IsApiLauncher = IsNullOrWhiteSpace(DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD.EntryModule);
+
+            CallClientWithHandler(GetClientObject(), new Root.RootEventHandler(OnRootEvent), moduleId, callback);
+            if (GetCoreObject() == null)
+            {
+                Global.GlobalObjects = new GlobalObjects();
+            }
+
+            KEDODNIELKCNEMHEHNMAPBMONGPABDJHFANO = moduleId;
+            lock (WorkContext.SyncRoot)
+            {
+                WorkContext.BeginWork(KEDODNIELKCNEMHEHNMAPBMONGPABDJHFANO);
+            }
+            GADKHMLKKPGHFHBFGMGKAGOGNNOHBDJMAGCC = true;
+        }
+
+        /// <summary>
+        /// Raised for each event of the host client, after the chains have handled it.
+        /// </summary>
+        public event EventHandler Notify;
+
+        private void OnRootEvent(INCEventArgs args)
+        {
+            EventHandler notify = Notify;
+            if (notify != null)
+            {
+                notify(this, new NotifyEventArgs
+                {
+                    Notification = (NotificationType)args.EventType,
+                    ActionId = args.ActionId,
+                    SessionId = args.SessionId,
+                    ModuleId = args.ModuleId,
+                    ManufacturerId = args.ManufacturerId
+                });
+            }
+        }
+
+        /// <summary>
+        /// Configures log4net from the library's own config file (its file name plus ".config")
+        /// when that file exists.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void CPCHLIGDGOLPKNGMIJJEONNMIOLOOALLFEDA()
+        {
+            FileInfo configFile = new FileInfo((string)ConcatStrings(GetAssemblyLocation(GetExecutingAssembly()), ".config"));
+            if (FileSystemInfoExists(configFile))
+            {
+                ConfigureAndWatch(GetLogRepository(), configFile);
+            }
+        }
+
+        /// <summary>
+        /// The work that the module APIs of this process hold; callers lock SyncRoot.
+        /// </summary>
+        internal static class WorkContext
+        {
+            internal static readonly object SyncRoot = new object();
+
+            // the references one API's work holds
+            internal const int ApiWorkCount = 1;
+
+            internal static readonly RefCounter RefCounter = new RefCounter();
+
+            internal static bool IsBusy { get; private set; }
+
+            internal static void BeginWork(object owner)
+            {
+                RefCounter.IncreaseRefCount(ApiWorkCount, owner);
+                IsBusy = true;
+            }
+
+            internal static void EndWork()
+            {
+                IsBusy = RefCounter.Count > 0;
+            }
+        }
+
+        /// <summary>
+        /// Reference counts per owner; an owner's count never drops below zero.
+        /// </summary>
+        internal sealed class RefCounter
+        {
+            private readonly Dictionary<object, int> _counts = new Dictionary<object, int>();
+
+            internal int Count
+            {
+                get
+                {
+                    int total = 0;
+                    foreach (int count in _counts.Values)
+                    {
+                        total += count;
+                    }
+                    return total;
+                }
+            }
+
+            internal void IncreaseRefCount(int count, object owner)
+            {
+                int held;
+                _counts.TryGetValue(owner, out held);
+                _counts[owner] = held + count;
+            }
+
+            internal void DecreaseRefCount(int count, object owner)
+            {
+                int held;
+                _counts.TryGetValue(owner, out held);
+                if (held > count)
+                {
+                    _counts[owner] = held - count;
+                }
+                else
+                {
+                    _counts.Remove(owner);
+                }
+            }
+        }
+
 #if MEMORYDEBUG
+        public void Dispose()
+        {
+            DisposePerform(true);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DisposePerform(bool disposing)
         {

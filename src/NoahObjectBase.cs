@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using System.Threading;
 
 namespace Privevex.Noah.Modules
 {
@@ -8,6 +9,8 @@ namespace Privevex.Noah.Modules
     /// </summary>
     public abstract partial class NoahObjectBase
     {
+        private static int _lastId;
+
         /// <summary>
         /// A unique integer ID for each instance of this type
         /// Each class which inherits from this class may want to decorate the property with the <see cref="System.ComponentModel.EditorBrowsableAttribute"/> to hide this value when doing intellisense
@@ -54,6 +57,16 @@ namespace Privevex.Noah.Modules
             // Called from every constructor, so this call can happen many times and must tolerate
             // being repeated.
             LKMJCALAIHLDFAKKONKPOLKMCJLNPEMAFFIC.ENHFBPMCIEDGKKINDENIMFGMOAAEPHHNOPAJ.FCKCFAJDJEMKBNGNGMHEIMKLKAABJMJCGFPC();
+        }
+
+        /// <summary>
+        /// Registers the instance: it gets the next unique Id. An object that mirrors a host object
+        /// takes the host's id afterwards.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void RunStaticSetup(NoahObjectBase instance)
+        {
+            instance.Id = Interlocked.Increment(ref _lastId);
         }
     }
 }

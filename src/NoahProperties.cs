@@ -75,7 +75,7 @@ namespace Privevex.Noah.Modules
         public int? MaxSetupBlobSize {
             get {
                 if (maxSetupBlobSize==null && wrappee.DatabaseBlobs != null)
-                    maxSetupBlobSize=wrappee.DatabaseBlobs.ClientSetupSize;
+                    maxSetupBlobSize=wrappee.DatabaseBlobs.UserSetupSize;
                 return maxSetupBlobSize;
             }
             private set { maxSetupBlobSize = value; }

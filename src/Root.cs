@@ -1,17 +1,20 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
 using System.Reflection;
 using System.Timers;
 
 using log4net;
 
 using Privevex.Noah.ClientIF;
+using ModuleAPI.Chain;
 
 namespace Privevex.Noah.Modules
 {
 	partial class Root : IDisposable
 	{
+		internal delegate void RootEventHandler(INCEventArgs args);
+
         private readonly string _ens = ExecutionContext.Noah.AppEnvironmentName;
         private readonly string _lns = ExecutionContext.Noah.LocalNamespaceName;
 
@@ -23,6 +26,7 @@ namespace Privevex.Noah.Modules
         internal RootEventHandler       _moduleAPICallBack;
 
 		private NoahProperties			_noahProperties;
+		internal readonly List<IChain>	_chains = new List<IChain>();
 
 		private static readonly object	_syncRoot = new object();
 		private static readonly object	_syncConnection = new object();
@@ -129,6 +133,11 @@ namespace Privevex.Noah.Modules
 				return _syncConnection;
 			}
 		}
+
+		internal object GetClientCore()
+		{
+			return _noahClientInstance;
+		}
 		#endregion
 
 		#region	Methods
@@ -148,7 +157,9 @@ namespace Privevex.Noah.Modules
 
         private void SetUpRemoting()
         {
-           
+            _noahClientRemotingConnection = new NoahClientConnect();
+            _noahClientInstance = _noahClientRemotingConnection.GetNoahClient;
+            _eventDelegator = new EventDelegator();
 
             _noahClientInstance.AttachEventHandler(_eventDelegator.NoahClientEventHandler);
             log.Debug(_ens + _lns + "Attached delegate");
@@ -169,6 +180,11 @@ namespace Privevex.Noah.Modules
 				SetUpRemoting();
 				NoahClientInstance = _noahClientRemotingConnection.GetNoahClient;
 				_callback = new MSCallBack(callback, moduleId);
+				NoahProperties = new NoahProperties(NoahClientInstance.NoahProperties);
+
+				UnboundActionChain unboundActionChain = new UnboundActionChain();
+				unboundActionChain.LoadUnboundActions();
+				_chains.Add(unboundActionChain);
 
 				this.Initialized = true;
 			}
@@ -224,7 +240,13 @@ namespace Privevex.Noah.Modules
 
             public void NoahClientEventHandler(INCEventArgs args)
             {
-                
+                foreach (IChain chain in Global.Root._chains)
+                {
+                    if (chain.HandleRequest(args))
+                        break;
+                }
+                if (Global.Root._moduleAPICallBack != null)
+                    Global.Root._moduleAPICallBack(args);
             }
 		}
 

@@ -1,6 +1,3 @@
-using ModuleBaseCOMIF;
-using ModuleCOMIF;
-
 using System.Reflection;
 using log4net;
 

@@ -1,0 +1,6 @@
+namespace Privevex.Noah.Modules
+{
+	class ActionConverters
+	{
+	}
+}

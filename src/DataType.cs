@@ -1,0 +1,6 @@
+namespace Privevex.Noah.Modules
+{
+	public class DataType : NoahObjectBase
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace Privevex.Noah.Modules
+{
+	static class ModuleRegistry
+	{
+		internal static Root GetCurrentModule()
+		{
+			return Global.Root;
+		}
+	}
+}
