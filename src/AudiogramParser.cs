@@ -435,6 +435,7 @@ namespace Privevex.Noah.Modules
                 Curve[i].Intensity1 = br.ReadInt16();
                 Curve[i].Intensity2 = br.ReadInt16();
                 Curve[i].ScorePct = br.ReadInt16();
+                Curve[i].Words = br.ReadInt16();
 
                 //Curve[i].Intensity1 ==> SpeechIntensity
                 //Curve[i].Intensity2 ==> MaskerIntensity
