@@ -102,10 +102,13 @@ namespace Privevex.Noah.Modules.Tests
 			Assert.Null(removed.Parent);
 		}
 
-		[Fact]
-		public void Removed_UnknownId_ThrowsNothingAndKeepsTheList()
+		[Theory]
+		[InlineData(NCEventType.UnBoundActionRemoved)]
+		[InlineData(NCEventType.UnBoundActionCompleted)]
+		[InlineData(NCEventType.UnBoundActionUpdated)]
+		public void UnknownId_ThrowsNothingAndKeepsTheList(NCEventType type)
 		{
-			UnboundActions actions = Raise(NCEventType.UnBoundActionRemoved, 99);
+			UnboundActions actions = Raise(type, 99);
 
 			Assert.Equal(new[] { 1, 2 }, actions.Select(action => action.Id));
 			Assert.Null(actions.Get(99, false));

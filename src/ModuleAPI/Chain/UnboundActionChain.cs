@@ -175,14 +175,14 @@ namespace ModuleAPI.Chain
 				{
 					log.InfoFormat(StringResources.Decoder.GetString(44108), args.EventType, args.ActionId, args.SessionId);
 				}
-				((NoahObjectCollection<UnboundAction>)unboundActions).Get(args.ActionId, false).SetStatus(StringResources.Decoder.GetString(44214));
+				((NoahObjectCollection<UnboundAction>)unboundActions).Get(args.ActionId, false)?.SetStatus(StringResources.Decoder.GetString(44214));
 				return true;
 			case NCEventType.UnBoundActionUpdated:
 				if (log.IsInfoEnabled)
 				{
 					log.InfoFormat(StringResources.Decoder.GetString(43964), args.EventType, args.ActionId, args.SessionId);
 				}
-				((NoahObjectCollection<UnboundAction>)unboundActions).Get(args.ActionId, false).SetStatus(StringResources.Decoder.GetString(44070));
+				((NoahObjectCollection<UnboundAction>)unboundActions).Get(args.ActionId, false)?.SetStatus(StringResources.Decoder.GetString(44070));
 				return true;
 			// False tells the caller this chain did not handle the event type.
 			default:
