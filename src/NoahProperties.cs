@@ -56,7 +56,7 @@ namespace Privevex.Noah.Modules
         /// </summary>
         public int? MaxBigBlobSize {
             get {
-                if (maxBigBlobSize==null && wrappee.DatabaseBlobs != null)
+                if (maxBigBlobSize==null && wrappee?.DatabaseBlobs != null)
                     maxBigBlobSize=wrappee.DatabaseBlobs.PublicDataSize;
                 return maxBigBlobSize;
             }
@@ -65,7 +65,7 @@ namespace Privevex.Noah.Modules
 
         public int? MaxSmallBlobSize { 
             get {
-                if (maxSmallBlobSize==null && wrappee.DatabaseBlobs != null)
+                if (maxSmallBlobSize==null && wrappee?.DatabaseBlobs != null)
                     maxSmallBlobSize=wrappee.DatabaseBlobs.PrivateDataSize;
                 return maxSmallBlobSize;
             }
@@ -74,7 +74,7 @@ namespace Privevex.Noah.Modules
 
         public int? MaxSetupBlobSize {
             get {
-                if (maxSetupBlobSize==null && wrappee.DatabaseBlobs != null)
+                if (maxSetupBlobSize==null && wrappee?.DatabaseBlobs != null)
                     maxSetupBlobSize=wrappee.DatabaseBlobs.UserSetupSize;
                 return maxSetupBlobSize;
             }
@@ -87,7 +87,7 @@ namespace Privevex.Noah.Modules
         /// </summary>
         public int? MaxManufacturerBlobSize {
             get {
-                if (wrappee.DatabaseBlobs==null)
+                if (wrappee?.DatabaseBlobs==null)
                     return null;
                 return wrappee.DatabaseBlobs.ManufacturerSetupSize;
             }

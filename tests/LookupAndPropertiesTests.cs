@@ -71,6 +71,9 @@ namespace Privevex.Noah.Modules.Tests
 			// Once read, a size is kept; the manufacturer size is read live.
 			host.DatabaseBlobs = new DatabaseBlobSizes { PublicDataSize = 9, UserSetupSize = 9, ManufacturerSetupSize = 9 };
 			Assert.Equal(new int?[] { 1, 3, 9 }, new[] { properties.MaxBigBlobSize, properties.MaxSetupBlobSize, properties.MaxManufacturerBlobSize });
+
+			NoahProperties unwrapped = new NoahProperties();
+			Assert.Equal(new int?[] { null, null, null, null }, new[] { unwrapped.MaxBigBlobSize, unwrapped.MaxSmallBlobSize, unwrapped.MaxSetupBlobSize, unwrapped.MaxManufacturerBlobSize });
 		}
 	}
 }
