@@ -611,7 +611,7 @@ namespace Privevex.Noah.Modules
             unzipStream.Position = 0;
             BinaryReader br = new BinaryReader(unzipStream);
 
-            while (br.PeekChar() > -1)
+            while (unzipStream.Position < unzipStream.Length)
             {
                  return new TAudioSession100(br);
             }
