@@ -606,10 +606,10 @@ namespace Privevex.Noah.Modules
         {
             MemoryStream unzipStream = new MemoryStream();
             MemoryStream zipStream = new MemoryStream(_data);
-            ZLibStream zlibstream = new ZLibStream(zipStream, CompressionMode.Decompress);
+            using ZLibStream zlibstream = new ZLibStream(zipStream, CompressionMode.Decompress);
             zlibstream.CopyTo(unzipStream, 32 * 1024);
             unzipStream.Position = 0;
-            BinaryReader br = new BinaryReader(unzipStream);
+            using BinaryReader br = new BinaryReader(unzipStream);
 
             while (unzipStream.Position < unzipStream.Length)
             {
