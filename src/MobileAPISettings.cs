@@ -77,6 +77,7 @@ namespace Privevex.Noah.Modules
                 }
 
                 InLoadSettings = true;
+                settings.Load(SettingsPath);
 
                 this._ActionDeleteTodayOnly = GetSetting("ActionDeleteTodayOnly", _ActionDeleteTodayOnly, settings);
 

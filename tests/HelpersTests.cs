@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Reflection;
 using Xunit;
 
 namespace Privevex.Noah.Modules.Tests
@@ -11,6 +13,25 @@ namespace Privevex.Noah.Modules.Tests
 			Assert.True(MobileAPISettings.Instance.ActionDeleteTodayOnly);
 			Assert.True(Helpers.CanDeleteAction(DateTime.Now));
 			Assert.False(Helpers.CanDeleteAction(DateTime.Now.AddDays(-1)));
+		}
+
+		[Fact]
+		public void CanDeleteAction_SettingSavedInTheSettingsPath_IsUsed()
+		{
+			string path = Path.Combine(ExecutionContext.Noah.CommonAppDataPath, "MobileAPI");
+			FieldInfo instance = typeof(MobileAPISettings).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
+			File.WriteAllText(path, "<configuration><appSettings><add key=\"ActionDeleteTodayOnly\" value=\"false\" /></appSettings></configuration>");
+			try
+			{
+				instance.SetValue(null, null);
+				Assert.False(MobileAPISettings.Instance.ActionDeleteTodayOnly);
+				Assert.True(Helpers.CanDeleteAction(DateTime.Now.AddDays(-1)));
+			}
+			finally
+			{
+				File.Delete(path);
+				instance.SetValue(null, null);
+			}
 		}
 
 		[Fact]
