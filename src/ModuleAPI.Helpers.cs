@@ -24,12 +24,12 @@ namespace Privevex.Noah.Modules
         /// NoInlining keeps this guard as a separate frame in stack traces. The message comes from
         /// the shared text lookup, keyed by number.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)] private void ThrowIfDisposed() { if (BFIFMKJIGLNAHLLIFHGEBFFBHIAIGKHHDEIC) { throw new ObjectDisposedException(StringResources.Decoder.GetString(27324)); } }
+        [MethodImpl(MethodImplOptions.NoInlining)] private void ThrowIfDisposed() { if (_disposed) { throw new ObjectDisposedException(StringResources.Decoder.GetString(27324)); } }
         /// <summary>
         /// The disposed check runs first, so a disposed instance always throws
         /// ObjectDisposedException, even if it was never initialized.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)] private void ThrowIfNotInitialized() { ThrowIfDisposed(); if (!GADKHMLKKPGHFHBFGMGKAGOGNNOHBDJMAGCC) { throw new InvalidOperationException(StringResources.Decoder.GetString(27382)); } }
+        [MethodImpl(MethodImplOptions.NoInlining)] private void ThrowIfNotInitialized() { ThrowIfDisposed(); if (!_initialized) { throw new InvalidOperationException(StringResources.Decoder.GetString(27382)); } }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void CallExternalRoutine() { LKMJCALAIHLDFAKKONKPOLKMCJLNPEMAFFIC.ENHFBPMCIEDGKKINDENIMFGMOAAEPHHNOPAJ.FCKCFAJDJEMKBNGNGMHEIMKLKAABJMJCGFPC(); }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace Privevex.Noah.Modules
         /// be a string.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetContextProperty(object properties, object key, object value) { ((log4net.Util.ContextPropertiesBase) properties)[(string) key] = value; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void InvokeHelper() { CPCHLIGDGOLPKNGMIJJEONNMIOLOOALLFEDA(); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void InvokeHelper() { ConfigureLogFromConfigFile(); }
         /// <summary>
         /// GetCurrentMethod reports the method that runs it, which is this helper, not its caller.
         /// GetDeclaringType on the result therefore yields ModuleAPI. NoInlining keeps that answer

@@ -15,17 +15,16 @@ namespace Privevex.Noah.Modules
         , IDisposable
 #endif
     {
-        private static readonly ILog DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF = (ILog)GetLogger(GetDeclaringType(GetCurrentMethod()));
-        private readonly string FEAAODJKJONJAPHHFBGPLFHNBEFOMNNHADJJ = ExecutionContext.Noah.AppEnvironmentName;
-        private readonly string FLNNEAINEIPHLHNMFPBMOIGIHELCJIJKOBNB = ExecutionContext.Noah.LocalNamespaceName;
+        private static readonly ILog log = (ILog)GetLogger(GetDeclaringType(GetCurrentMethod()));
+        private readonly string _ens = ExecutionContext.Noah.AppEnvironmentName;
+        private readonly string _lns = ExecutionContext.Noah.LocalNamespaceName;
 
-        // initialized, and disposed
-        internal bool GADKHMLKKPGHFHBFGMGKAGOGNNOHBDJMAGCC;
-        internal bool BFIFMKJIGLNAHLLIFHGEBFFBHIAIGKHHDEIC;
+        internal bool _initialized;
+        internal bool _disposed;
 
         // the owner of this API's work (its module id), and the launch info from the command line
-        private readonly object KEDODNIELKCNEMHEHNMAPBMONGPABDJHFANO;
-        internal readonly LaunchInfo DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD;
+        private readonly object _workOwner;
+        internal readonly LaunchInfo _launchInfo;
 
         /// <summary>
         /// True when the launch info names no entry module.
@@ -40,8 +39,8 @@ namespace Privevex.Noah.Modules
         {
             CallExternalRoutine();
             InvokeHelper();
-            DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD = (LaunchInfo)ParseCommandLine(GetCommandLineArgs());
-            IsApiLauncher = IsNullOrWhiteSpace(DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD.EntryModule);
+            _launchInfo = (LaunchInfo)ParseCommandLine(GetCommandLineArgs());
+            IsApiLauncher = IsNullOrWhiteSpace(_launchInfo.EntryModule);
 
             CallClientWithHandler(GetClientObject(), new Root.RootEventHandler(OnRootEvent), moduleId, callback);
             if (GetCoreObject() == null)
@@ -49,12 +48,12 @@ namespace Privevex.Noah.Modules
                 Global.GlobalObjects = new GlobalObjects();
             }
 
-            KEDODNIELKCNEMHEHNMAPBMONGPABDJHFANO = moduleId;
+            _workOwner = moduleId;
             lock (WorkContext.SyncRoot)
             {
-                WorkContext.BeginWork(KEDODNIELKCNEMHEHNMAPBMONGPABDJHFANO);
+                WorkContext.BeginWork(_workOwner);
             }
-            GADKHMLKKPGHFHBFGMGKAGOGNNOHBDJMAGCC = true;
+            _initialized = true;
         }
 
         /// <summary>
@@ -83,7 +82,7 @@ namespace Privevex.Noah.Modules
         /// when that file exists.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void CPCHLIGDGOLPKNGMIJJEONNMIOLOOALLFEDA()
+        internal static void ConfigureLogFromConfigFile()
         {
             FileInfo configFile = new FileInfo((string)ConcatStrings(GetAssemblyLocation(GetExecutingAssembly()), ".config"));
             if (FileSystemInfoExists(configFile))
@@ -173,13 +172,13 @@ namespace Privevex.Noah.Modules
             bool syncLocked = false;
             try
             {
-                if (DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.IsDebugEnabled)
+                if (log.IsDebugEnabled)
                 {
-                    DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.Debug(FEAAODJKJONJAPHHFBGPLFHNBEFOMNNHADJJ + " 소멸자를 호출합니다.");
+                    log.Debug(_ens + " 소멸자를 호출합니다.");
                 }
 
-                GADKHMLKKPGHFHBFGMGKAGOGNNOHBDJMAGCC = false;
-                if (BFIFMKJIGLNAHLLIFHGEBFFBHIAIGKHHDEIC == false)
+                _initialized = false;
+                if (_disposed == false)
                 {
                     if (disposing)
                     {
@@ -194,12 +193,12 @@ namespace Privevex.Noah.Modules
                                     {
                                         if (WorkContext.RefCounter != null)
                                         {
-                                            WorkContext.RefCounter.DecreaseRefCount(WorkContext.ApiWorkCount, KEDODNIELKCNEMHEHNMAPBMONGPABDJHFANO);
+                                            WorkContext.RefCounter.DecreaseRefCount(WorkContext.ApiWorkCount, _workOwner);
                                         }
                                     }
                                     catch (Exception ex)
                                     {
-                                        DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.Error(ex);
+                                        log.Error(ex);
                                         throw;
                                     }
                                 }
@@ -208,11 +207,11 @@ namespace Privevex.Noah.Modules
                                     WorkContext.EndWork();
                                 }
                             }
-                            if (DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD != null)
+                            if (_launchInfo != null)
                             {
-                                DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD.ModulePath =
-                                DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD.EntryModule =
-                                DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD.ConfigFile = null;
+                                _launchInfo.ModulePath =
+                                _launchInfo.EntryModule =
+                                _launchInfo.ConfigFile = null;
                             }
                         }
                         finally
@@ -223,19 +222,19 @@ namespace Privevex.Noah.Modules
 
                     if (!IsApiLauncher)
                     {
-                        if (DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.IsDebugEnabled)
+                        if (log.IsDebugEnabled)
                         {
-                            DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.Debug(FLNNEAINEIPHLHNMFPBMOIGIHELCJIJKOBNB + "Release 모듈에서 정품을 실행함");
+                            log.Debug(_lns + "Release 모듈에서 정품을 실행함");
                         }
                     }
                     else
                     {
-                        if (DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.IsDebugEnabled)
+                        if (log.IsDebugEnabled)
                         {
-                            DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.DebugFormat("Release 모듈에서 AL을 실행함 [{0}]", new object[0]);
+                            log.DebugFormat("Release 모듈에서 AL을 실행함 [{0}]", new object[0]);
                         }
                     }
-                    BFIFMKJIGLNAHLLIFHGEBFFBHIAIGKHHDEIC = true;
+                    _disposed = true;
 
                 }
                 GC.Collect(2, GCCollectionMode.Forced);
@@ -245,7 +244,7 @@ namespace Privevex.Noah.Modules
             {
                 if (!IsApiLauncher)
                 {
-                    DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.Error(ex);
+                    log.Error(ex);
                 }
                 throw;
             }
@@ -253,9 +252,9 @@ namespace Privevex.Noah.Modules
             {
                 if (!IsApiLauncher)
                 {
-                    if (DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.IsDebugEnabled)
+                    if (log.IsDebugEnabled)
                     {
-                        DDAJBADPKCPFBOJFKPJMAMBBLEHGGDCFGKEF.Debug(FLNNEAINEIPHLHNMFPBMOIGIHELCJIJKOBNB + " 소멸자가 외부에서 호출 되었는지 확인");
+                        log.Debug(_lns + " 소멸자가 외부에서 호출 되었는지 확인");
                     }
                 }
             }

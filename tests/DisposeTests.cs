@@ -9,19 +9,19 @@ namespace Privevex.Noah.Modules.Tests
 		{
 			ModuleAPI api = TestHost.Start(21);
 			Assert.True(ModuleAPI.WorkContext.IsBusy);
-			api.DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD.ModulePath = "modules";
-			api.DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD.EntryModule = "Entry.dll";
-			api.DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD.ConfigFile = "Entry.config";
+			api._launchInfo.ModulePath = "modules";
+			api._launchInfo.EntryModule = "Entry.dll";
+			api._launchInfo.ConfigFile = "Entry.config";
 
 			api.Dispose();
 
 			Assert.Equal(0, ModuleAPI.WorkContext.RefCounter.Count);
 			Assert.False(ModuleAPI.WorkContext.IsBusy);
-			Assert.Null(api.DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD.ModulePath);
-			Assert.Null(api.DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD.EntryModule);
-			Assert.Null(api.DABNOPKDJHIIAFIEHLFLMLNDNPCMKMHOEPHD.ConfigFile);
-			Assert.False(api.GADKHMLKKPGHFHBFGMGKAGOGNNOHBDJMAGCC);
-			Assert.True(api.BFIFMKJIGLNAHLLIFHGEBFFBHIAIGKHHDEIC);
+			Assert.Null(api._launchInfo.ModulePath);
+			Assert.Null(api._launchInfo.EntryModule);
+			Assert.Null(api._launchInfo.ConfigFile);
+			Assert.False(api._initialized);
+			Assert.True(api._disposed);
 		}
 
 		[Fact]
