@@ -49,7 +49,7 @@ namespace Privevex.Noah.Modules
         /// be a string.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetContextProperty(object properties, object key, object value) { ((log4net.Util.ContextPropertiesBase) properties)[(string) key] = value; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void InvokeHelper() { ConfigureLogFromConfigFile(); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void ConfigureLogging() { ConfigureLogFromConfigFile(); }
         /// <summary>
         /// GetCurrentMethod reports the method that runs it, which is this helper, not its caller.
         /// GetDeclaringType on the result therefore yields ModuleAPI. NoInlining keeps that answer
@@ -171,9 +171,9 @@ namespace Privevex.Noah.Modules
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetCommandLineArgs() { return Environment.GetCommandLineArgs(); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object ParseCommandLine(object args) { return Util.ParseCmdLineModuleAPI((string[]) args); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetPrint(object launchInfo, bool value) { ((LaunchInfo) launchInfo).Print = value; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetClientObject() { return Global.Root; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static bool QueryClientFlag(object client) { return ((Root) client).Initialized; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void CallClientWithHandler(object client, object kind, int value, object handler) { ((Root) client).Initialize((Root.RootEventHandler) kind, value, (ICallbackHandler) handler); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetRoot() { return Global.Root; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static bool IsRootInitialized(object root) { return ((Root) root).Initialized; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void InitializeRoot(object root, object eventHandler, int moduleId, object callback) { ((Root) root).Initialize((Root.RootEventHandler) eventHandler, moduleId, (ICallbackHandler) callback); }
         /// <summary>
         /// Only index 0 is valid in the format; "{1}" throws FormatException.
         /// </summary>
@@ -182,18 +182,18 @@ namespace Privevex.Noah.Modules
         /// As with LogInfoFormatArgs, args must be an object[] or null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void LogErrorFormat(object log, object format, object args) { ((ILog) log).ErrorFormat((string) format, (object[]) args); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryClientA(object client) { return ((Root) client).SyncRoot; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryClientB(object client) { return ((Root) client).SyncConnection; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetInstanceId(object client) { return ((Root) client).InstanceId; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void InvokeHandlerA(object handler) { ((UnboundActionChain) handler).LoadUnboundActions(); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void ForwardTimerElapsed(object client, object sender, object args) { ((Root) client).DisconnectEventHandler(sender, (System.Timers.ElapsedEventArgs) args); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetSyncRoot(object root) { return ((Root) root).SyncRoot; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetSyncConnection(object root) { return ((Root) root).SyncConnection; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetInstanceId(object root) { return ((Root) root).InstanceId; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void LoadUnboundActions(object chain) { ((UnboundActionChain) chain).LoadUnboundActions(); }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void ForwardTimerElapsed(object root, object sender, object args) { ((Root) root).DisconnectEventHandler(sender, (System.Timers.ElapsedEventArgs) args); }
         /// <summary>
         /// Monitor.Exit throws SynchronizationLockException unless the calling thread holds the
         /// lock on lockObject. Each call must match an earlier Monitor.Enter on the same object and
         /// thread. A null lockObject throws ArgumentNullException.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void MonitorExit(object lockObject) { System.Threading.Monitor.Exit(lockObject); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryClientC(object client) { return ((Root) client).NoahClientInstance; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetNoahClientInstance(object root) { return ((Root) root).NoahClientInstance; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetSessions(object patient) { return ((Patient) patient).Sessions; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetActions(object session) { return ((Session) session).Actions; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetActionId(object action) { return ((Action) action).Id; }
@@ -207,7 +207,7 @@ namespace Privevex.Noah.Modules
         /// and null throws NullReferenceException.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void DisposeObject(object disposable) { ((IDisposable) disposable).Dispose(); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetModuleId(object client) { return ((Root) client).ModuleId; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetModuleId(object root) { return ((Root) root).ModuleId; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetIMCClient(object launchInfo, object value) { ((LaunchInfo) launchInfo).IMCClient = value; }
         /// <summary>
         /// value must be an Action or null; any other type throws InvalidCastException before
@@ -220,12 +220,12 @@ namespace Privevex.Noah.Modules
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetUnboundAction(object launchInfo, object value) { ((LaunchInfo) launchInfo).UnboundAction = (UnboundAction) value; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static void LogFatalFormat(object log, object format, object arg) { ((ILog) log).FatalFormat((string) format, arg); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryHandlerA(object handler) { return ((UnboundActionChain) handler).Actions; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetUnboundActions(object chain) { return ((UnboundActionChain) chain).Actions; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetUnboundActionId(object unboundAction) { return ((UnboundAction) unboundAction).Id; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static bool FileExists(object path) { return File.Exists((string) path); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object ReadRegistry(RegistryHive hive, object keyName, object valueName) { return DCCFPOPAKKMCGIACDDJEJELFILPHLNGGCCKO.MGLDHHGNFOFDMJPCPGBKCLJGGFLGGAEDLHCO.OGKKGAGBIOGOFMELKHNHABGKJGKOIHCDCHKC(hive, keyName, valueName); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetCoreObject() { return Global.GlobalObjects; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderA(object provider) { return ((GlobalObjects) provider).ActionCategories; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetGlobalObjects() { return Global.GlobalObjects; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetActionCategories(object globalObjects) { return ((GlobalObjects) globalObjects).ActionCategories; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetCurrentPatient(object clientCore, int instanceId) { return ((IClientCore) clientCore).CurrentPatient(instanceId); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetPatientId(object patient) { return ((Patient) patient).Id; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetPatientNumber(object patient) { return ((Patient) patient).Number; }
@@ -236,18 +236,18 @@ namespace Privevex.Noah.Modules
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetCurrentUser(object clientCore, int instanceId) { return ((IClientCore) clientCore).CurrentUser(instanceId); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetUserInitials(object user) { return ((User) user).Initials; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetUserDisplayName(object user) { return ((User) user).Name; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static bool GetEditOldActions(object client) { return ((Root) client).EditOldActions; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static bool GetEditOldActions(object root) { return ((Root) root).EditOldActions; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetLanguageId(object clientCore, int instanceId) { return ((IClientCore) clientCore).GetLanguageID(instanceId); }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetRegionId(object clientCore, int instanceId) { return ((IClientCore) clientCore).GetRegionID(instanceId); }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderB(object provider) { return ((GlobalObjects) provider).Manufacturers; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetManufacturers(object globalObjects) { return ((GlobalObjects) globalObjects).Manufacturers; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static short GetManufacturerCode(object manufacturer) { return ((Manufacturer) manufacturer).Code; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetModuleId(object client, int value) { ((Root) client).ModuleId = value; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static void SetModuleId(object root, int value) { ((Root) root).ModuleId = value; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static int GetModuleIdOfModule(object module) { return ((Module) module).ModuleId; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetModuleCategory(object module) { return ((Module) module).Category; }
         [MethodImpl(MethodImplOptions.NoInlining)] internal static short GetCategoryCode(object category) { return ((ModuleCategory) category).Code; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderC(object provider) { return ((GlobalObjects) provider).ModuleCategories; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderD(object provider) { return ((GlobalObjects) provider).Modules; }
-        [MethodImpl(MethodImplOptions.NoInlining)] internal static object QueryProviderE(object provider) { return ((GlobalObjects) provider).NoahDataTypes; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetModuleCategories(object globalObjects) { return ((GlobalObjects) globalObjects).ModuleCategories; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetModules(object globalObjects) { return ((GlobalObjects) globalObjects).Modules; }
+        [MethodImpl(MethodImplOptions.NoInlining)] internal static object GetNoahDataTypes(object globalObjects) { return ((GlobalObjects) globalObjects).NoahDataTypes; }
         /// <summary>
         /// identification must be a string or null; any other type fails the cast before the client
         /// core is called.

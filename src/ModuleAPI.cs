@@ -38,12 +38,12 @@ namespace Privevex.Noah.Modules
         public ModuleAPI(int moduleId, ICallbackHandler callback)
         {
             CallExternalRoutine();
-            InvokeHelper();
+            ConfigureLogging();
             _launchInfo = (LaunchInfo)ParseCommandLine(GetCommandLineArgs());
             IsApiLauncher = IsNullOrWhiteSpace(_launchInfo.EntryModule);
 
-            CallClientWithHandler(GetClientObject(), new Root.RootEventHandler(OnRootEvent), moduleId, callback);
-            if (GetCoreObject() == null)
+            InitializeRoot(GetRoot(), new Root.RootEventHandler(OnRootEvent), moduleId, callback);
+            if (GetGlobalObjects() == null)
             {
                 Global.GlobalObjects = new GlobalObjects();
             }
