@@ -116,7 +116,7 @@ namespace ModuleAPI.Chain
 				}
 				try
 				{
-					((NoahObjectCollection<UnboundAction>)unboundActions).Get(args.ActionId, false).Activate();
+					unboundActions.Get(args.ActionId, false).Activate();
 				}
 				catch (Exception ex)
 				{
@@ -130,8 +130,8 @@ namespace ModuleAPI.Chain
 				}
 				try
 				{
-					((NoahObjectCollection<UnboundAction>)unboundActions).Get(args.ActionId, false).Parent = null;
-					if (!unboundActions.RemoveAction(((NoahObjectCollection<UnboundAction>)unboundActions).Get(args.ActionId, false)))
+					unboundActions.Get(args.ActionId, false).Parent = null;
+					if (!unboundActions.RemoveAction(unboundActions.Get(args.ActionId, false)))
 					{
 						log.ErrorFormat(StringResources.Decoder.GetString(44358), args.ActionId);
 					}
@@ -158,8 +158,8 @@ namespace ModuleAPI.Chain
 				}
 				try
 				{
-					((NoahObjectCollection<UnboundAction>)unboundActions).Get(args.ActionId, false).Parent = null;
-					if (!unboundActions.RemoveAction(((NoahObjectCollection<UnboundAction>)unboundActions).Get(args.ActionId, false)))
+					unboundActions.Get(args.ActionId, false).Parent = null;
+					if (!unboundActions.RemoveAction(unboundActions.Get(args.ActionId, false)))
 					{
 						log.ErrorFormat(StringResources.Decoder.GetString(43686), args.ActionId);
 					}
@@ -175,14 +175,14 @@ namespace ModuleAPI.Chain
 				{
 					log.InfoFormat(StringResources.Decoder.GetString(44108), args.EventType, args.ActionId, args.SessionId);
 				}
-				((NoahObjectCollection<UnboundAction>)unboundActions).Get(args.ActionId, false)?.SetStatus(StringResources.Decoder.GetString(44214));
+				unboundActions.Get(args.ActionId, false)?.SetStatus(StringResources.Decoder.GetString(44214));
 				return true;
 			case NCEventType.UnBoundActionUpdated:
 				if (log.IsInfoEnabled)
 				{
 					log.InfoFormat(StringResources.Decoder.GetString(43964), args.EventType, args.ActionId, args.SessionId);
 				}
-				((NoahObjectCollection<UnboundAction>)unboundActions).Get(args.ActionId, false)?.SetStatus(StringResources.Decoder.GetString(44070));
+				unboundActions.Get(args.ActionId, false)?.SetStatus(StringResources.Decoder.GetString(44070));
 				return true;
 			// False tells the caller this chain did not handle the event type.
 			default:
